@@ -1,0 +1,144 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each job run through the player, the way a user types it; the assertions read what it prints.</summary>
+public class JobTests
+{
+    static StringWriter printed;
+
+    static string Run(string scene, params string[] commands)
+    {
+        Engine.Out = printed = new StringWriter();
+        Player.Open(scene);
+        return Then(commands);
+    }
+
+    /// <summary>Types more commands; returns all printed since the scene was opened.</summary>
+    static string Then(params string[] commands)
+    {
+        foreach (string command in commands)
+            Player.Do(command);
+        return printed.ToString();
+    }
+
+    static int Count(string printed, string part) => printed.Split('\n').Count(l => l.Contains(part));
+
+    [Fact]
+    public void MenuShowsVersionAndKeepsTheCharacterAnimating()
+    {
+        string printed = Run("MainMenu", "wait 2");
+        Assert.Contains("[0.00s] appversion says \"v1.0\"", printed);
+        Assert.Equal(1, Count(printed, "character cross-fades to Idle"));
+    }
+
+    [Fact]
+    public void AboutTogglesThePanelAndTheCharacter()
+    {
+        string printed = Run("MainMenu", "press About", "press About");
+        Assert.Contains("sound button once\n[0.00s] panelAbout shown\n[0.00s] character hidden\n[0.00s] sound button once\n[0.00s] panelAbout hidden\n[0.00s] character shown", printed);
+    }
+
+    [Fact]
+    public void CameraOpensTheARScene()
+    {
+        string printed = Run("MainMenu", "press Camera");
+        Assert.Contains("sound button once\n[0.00s] scene 1 AR loaded", printed);
+    }
+
+    [Fact]
+    public void ExitQuitsWithAClick()
+    {
+        string printed = Run("MainMenu", "press Exit");
+        Assert.EndsWith("sound button once\n[0.00s] quit", printed.TrimEnd());
+        Assert.True(Engine.Quit);
+    }
+
+    [Fact]
+    public void TapOpensOnlyTheLinkUnderIt()
+    {
+        string printed = Run("MainMenu", "tap 150 10", "press About", "tap 50 10", "tap 300 25", "tap 300 5");
+        Assert.Equal(1, Count(printed, "open URL"));
+        Assert.Contains("open URL https://example.org/kontak", printed);
+    }
+
+    [Fact]
+    public void ARSceneStartsWithMusicAndTheYellowPrompt()
+    {
+        string printed = Run("MainMenu", "press Camera");
+        foreach (string line in new[] { "Character4 hidden", "Character4b shown", "spotLight hidden", "prison hidden", "sound music plays", "subtitletext colour yellow", "subtitletext says \"Arahkan kamera" })
+            Assert.Contains(line, printed);
+    }
+
+    [Fact]
+    public void PlayWithNoTargetOnlyClicks()
+    {
+        string printed = Run("AR", "press Play", "wait 100");
+        Assert.EndsWith("sound button once", printed.TrimEnd());
+    }
+
+    [Fact]
+    public void FlashlightSwitchesTorchAndSpotlightTogether()
+    {
+        string printed = Run("AR", "press Flashlight", "press Flashlight");
+        Assert.Contains("torch on\n[0.00s] spotLight shown\n[0.00s] torch off\n[0.00s] spotLight hidden", printed);
+    }
+
+    [Fact]
+    public void BackReturnsToTheMenuWithTheTorchOff()
+    {
+        string printed = Run("AR", "press Flashlight", "press Back");
+        Assert.Contains("torch off\n[0.00s] scene 0 MainMenu loaded", printed);
+    }
+
+    [Fact]
+    public void PrisonPropsLogAndHide()
+    {
+        Assert.EndsWith("log: success", Run("AR", "press ActivatePrison").TrimEnd());
+        Engine.Objects.Single(o => o.name == "prison").SetActive(true);
+        Assert.EndsWith("prison shown\n[0.00s] prison hidden", Then("press DectivatePrison").TrimEnd());
+    }
+
+    [Fact]
+    public void SpawnTestDropsTenCopiesThatEachLastTenSeconds()
+    {
+        string printed = Run("Test", "wait 2.9");
+        Assert.Equal(0, Count(printed, "spawned"));
+        printed = Run("Test", "wait 15");
+        Assert.Equal(10, Count(printed, "doi(Clone) spawned under lokasidoi"));
+        Assert.Contains("[3.00s] doi(Clone) spawned", printed);
+        Assert.Contains("[4.80s] doi(Clone) spawned", printed);
+        Assert.Equal(10, Count(printed, "doi(Clone) destroyed"));
+        Assert.Contains("[13.00s] doi(Clone) destroyed", printed);
+        Assert.Contains("[14.80s] doi(Clone) destroyed", printed);
+    }
+
+    [Fact]
+    public void StarCalculatorBuysAndPaysOut()
+    {
+        string printed = Run("Test2", "type fieldvp 1000", "press entervp", "press bintang1tambah", "press bintang2tambah",
+            "press bintang3tambah", "press bintang3tambah", "type field1 30", "type field2 30", "press nextbutton", "press nextbutton");
+        foreach (string line in new[] { "saldotext says \"Saldo = 990 VP\"", "bintang1 says \"0.3\"", "saldotext says \"Saldo = 890 VP\"",
+            "totaltext says \"3.399 VP/hari\"", "saldotext says \"Saldo = 991.97 VP atau Rp.14567700\"", "bintang2 says \"0\"",
+            "bulantext says \"1 bulan atau 40 hari\"", "bulantext says \"2 bulan atau 80 hari\"" })
+            Assert.Contains(line, printed);
+        Assert.Equal(1, Count(printed, "bintang3 says \"15.75\""));
+    }
+
+    [Fact]
+    public void StarCalculatorCapsTiersAndRefusesWhatTheBalanceCannotCover()
+    {
+        Run("Test2", "type fieldvp 2000", "press entervp");
+        string printed = Then(Enumerable.Repeat("press bintang1tambah", 10).Concat(Enumerable.Repeat("press bintang2tambah", 11)).ToArray());
+        Assert.EndsWith("textcount1 says \"8\"", printed.Split('\n').Last(l => l.Contains("textcount1")));
+        Assert.EndsWith("textcount2 says \"10\"", printed.Split('\n').Last(l => l.Contains("textcount2")));
+        Assert.Contains("saldotext says \"Saldo = 930 VP\"\n[0.00s] textcount1 says \"7\"", Then("press bintang1kurang"));
+
+        printed = Run("Test2", "type fieldvp 95", "press entervp", "press bintang2tambah", "press bintang1tambah");
+        Assert.Equal(0, Count(printed, "textcount2"));
+        Assert.Contains("saldotext says \"Saldo = 85 VP\"", printed);
+    }
+}
