@@ -61,7 +61,8 @@ public static class Player
                     Engine.Advance(double.Parse(argument, CultureInfo.InvariantCulture));
                     break;
                 case "scan":
-                    Engine.Print($"no image target {argument} here");
+                    if (!Vuforia.CameraDevice.Instance.Sees(argument))
+                        Engine.Print($"no image target {argument} here");
                     break;
                 default:
                     Engine.Print($"unknown command {words[0]}");
@@ -149,6 +150,12 @@ public static class Player
         Wire(Add<SubtitleController>("ScriptManager"));
         Wire(Add<TimelineController>("ScriptManager"));
         Wire(Add<PropsController>("ScriptManager"));
+        for (int i = 1; i <= 5; i++)
+        {
+            string target = "00" + i;
+            Add<Vuforia.TrackableBehaviour>(target).TrackableName = target;
+            Add<TargetController>(target);
+        }
     }
 
     static void BuildTest()

@@ -81,6 +81,51 @@ public class JobTests
     }
 
     [Fact]
+    public void ScannedTargetNameReachesTheControllers()
+    {
+        string printed = Run("AR", "scan 009", "scan 003");
+        Assert.Contains("no image target 009 here", printed);
+        GameObject manager = GameObject.Find("ScriptManager");
+        Assert.Equal("003", manager.GetComponent<MainController>().TargetNamesent);
+        Assert.Equal("003", manager.GetComponent<SubtitleController>().TargetNamesent);
+        Assert.Equal("003", manager.GetComponent<TimelineController>().TargetNamesent);
+    }
+
+    [Fact]
+    public void PlayRunsTheScannedLessonOnItsTimes()
+    {
+        string printed = Run("AR", "scan 001", "press Play", "wait 31");
+        foreach (string line in new[] { "[0.00s] sound music stops", "[0.00s] Character1 cross-fades to metarig|001", "[0.00s] sound clip1 plays",
+            "[0.00s] subtitletext colour white", "[0.00s] subtitletext says \"Hai teman-teman", "[0.00s] mouth1timeline timeline plays",
+            "[0.00s] eyes1timeline timeline plays", "[9.40s] Plane1 shown", "[12.40s] Plane1 hidden", "[30.50s] subtitletext colour yellow",
+            "[30.50s] sound music plays" })
+            Assert.Contains(line, printed);
+    }
+
+    [Fact]
+    public void PlayAgainRestartsTheLesson()
+    {
+        string printed = Run("AR", "scan 001", "press Play", "wait 5", "press Play", "wait 10");
+        Assert.Equal(2, Count(printed, "says \"Hai teman-teman"));
+        Assert.Contains("[5.00s] mouth1timeline timeline stops", printed);
+        Assert.DoesNotContain("[9.40s] Plane1 shown", printed);
+        Assert.Contains("[14.40s] Plane1 shown", printed);
+    }
+
+    [Fact]
+    public void Lesson004ClosesThePrisonAndDropsMoney()
+    {
+        string printed = Run("AR", "scan 004", "press Play", "wait 110");
+        foreach (string line in new[] { "[0.00s] Character4b hidden", "[0.00s] Character4 shown", "[90.00s] prison shown",
+            "[90.00s] prisontimeline timeline plays", "[90.00s] sound jailclosing once at 0.5", "[95.00s] prison hidden",
+            "[96.50s] moneystack(Clone) spawned under moneyspawnlocation1, falling", "[98.90s] moneystack(Clone) spawned under moneyspawnlocation2",
+            "[108.90s] moneystack(Clone) destroyed" })
+            Assert.Contains(line, printed);
+        Assert.Equal(50, Count(printed, "moneystack(Clone) spawned"));
+        Assert.Equal(50, Count(printed, "moneystack(Clone) destroyed"));
+    }
+
+    [Fact]
     public void FlashlightSwitchesTorchAndSpotlightTogether()
     {
         string printed = Run("AR", "press Flashlight", "press Flashlight");
@@ -98,8 +143,7 @@ public class JobTests
     public void PrisonPropsLogAndHide()
     {
         Assert.EndsWith("log: success", Run("AR", "press ActivatePrison").TrimEnd());
-        Engine.Objects.Single(o => o.name == "prison").SetActive(true);
-        Assert.EndsWith("prison shown\n[0.00s] prison hidden", Then("press DectivatePrison").TrimEnd());
+        Assert.EndsWith("[91.00s] prison hidden", Then("scan 004", "press Play", "wait 91", "press DectivatePrison").TrimEnd());
     }
 
     [Fact]
