@@ -146,9 +146,15 @@ public static class Player
                 Add<Animator>(f.Name);
         Obj("Character4b").SetActive(false);
         Engine.Prefab(Obj("moneystack")).AddComponent<Rigidbody>().isKinematic = true;
-        Wire(Add<MainController>("ScriptManager"));
+        MainController main = Wire(Add<MainController>("ScriptManager"));
         Wire(Add<SubtitleController>("ScriptManager"));
-        Wire(Add<TimelineController>("ScriptManager"));
+        TimelineController faces = Wire(Add<TimelineController>("ScriptManager"));
+        // The 001 mouth timeline holds an audio preview track with the 001 narration.
+        var preview = new Klak.Timeline.AudioPreviewTrack();
+        preview.clips.Add(new Klak.Timeline.AudioPreview { template = { clip = main.clip1 } });
+        var mouth = new UnityEngine.Timeline.TimelineAsset();
+        mouth.tracks.Add(preview);
+        faces.mouth1timeline.playableAsset = mouth;
         Wire(Add<PropsController>("ScriptManager"));
         for (int i = 1; i <= 5; i++)
         {

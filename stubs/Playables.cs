@@ -1,5 +1,6 @@
 // A plain stand-in for Unity's Playables and Timeline (UnityEngine.Playables, UnityEngine.Timeline), written
-// from how the scripts in src/ call them; it is not Unity's code. A director prints when it plays or stops.
+// from how the scripts in src/ call them; it is not Unity's code. A director prints when it plays or stops,
+// and a track what it builds when its timeline plays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,9 +13,17 @@ namespace UnityEngine.Playables
 
         /// <summary>Where the timeline is, in seconds.</summary>
         public double time { get; set; }
+        public PlayableAsset playableAsset { get; set; }
+        public PlayableGraph playableGraph { get; private set; }
 
+        /// <summary>Builds the graph of playableAsset, then plays it.</summary>
         public void Play()
         {
+            if (playableAsset != null)
+            {
+                playableGraph = new PlayableGraph();
+                playableGraph.roots.Add(playableAsset.CreatePlayable(playableGraph, gameObject));
+            }
             playing = true;
             Engine.Print(name + " timeline plays");
         }
@@ -45,6 +54,8 @@ namespace UnityEngine.Playables
 
     public class PlayableGraph
     {
+        internal readonly List<Playable> roots = new List<Playable>();
+        public Playable GetRootPlayable(int index) => roots[index];
     }
 
     public class Playable
@@ -82,6 +93,20 @@ namespace UnityEngine.Timeline
 {
     using UnityEngine.Playables;
 
+    /// <summary>A director's timeline: its tracks.</summary>
+    public class TimelineAsset : PlayableAsset
+    {
+        public readonly List<TrackAsset> tracks = new List<TrackAsset>();
+
+        public override Playable CreatePlayable(PlayableGraph graph, GameObject owner)
+        {
+            var timeline = new Playable(tracks.Count, null);
+            for (int i = 0; i < tracks.Count; i++)
+                timeline.inputs[i] = tracks[i].CreatePlayable(graph, owner);
+            return timeline;
+        }
+    }
+
     public class TrackAsset : PlayableAsset
     {
         /// <summary>The assets of the track's clips.</summary>
@@ -96,7 +121,7 @@ namespace UnityEngine.Timeline
             for (int i = 0; i < clips.Count; i++)
                 mixer.inputs[i] = clips[i].CreatePlayable(graph, owner);
             Engine.Print($"{owner.name} builds {GetType().Name}: {Kind(mixer)} with {mixer.GetInputCount()} input(s); "
-                + string.Join(", ", clips.Select((c, i) => $"{c.GetType().Name} clip playing {Kind(mixer.inputs[i])}")));
+                + string.Join(", ", clips.Select((c, i) => $"{c.GetType().Name} clip: {Kind(mixer.inputs[i])}")));
             return mixer;
         }
 

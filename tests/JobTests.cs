@@ -1,6 +1,9 @@
 using System.IO;
 using System.Linq;
+using Klak.Timeline;
 using UnityEngine;
+using UnityEngine.Playables;
+using UnityEngine.Timeline;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -123,6 +126,21 @@ public class JobTests
             Assert.Contains(line, printed);
         Assert.Equal(50, Count(printed, "moneystack(Clone) spawned"));
         Assert.Equal(50, Count(printed, "moneystack(Clone) destroyed"));
+    }
+
+    [Fact]
+    public void PlayBuildsTheAudioPreviewTrackOfTheMouthTimeline()
+    {
+        string printed = Run("AR", "scan 001", "press Play");
+        Assert.Contains("mouth1timeline builds AudioPreviewTrack: AudioPreviewMixer with 1 input(s); AudioPreview clip: AudioPreviewPlayable", printed);
+        MainController main = GameObject.Find("ScriptManager").GetComponent<MainController>();
+        PlayableDirector mouth = GameObject.Find("ScriptManager").GetComponent<TimelineController>().mouth1timeline;
+        var track = (AudioPreviewTrack)((TimelineAsset)mouth.playableAsset).tracks[0];
+        Playable mixer = mouth.playableGraph.GetRootPlayable(0).GetInput(0);
+        Assert.Equal(1, mixer.GetInputCount());
+        AudioPreviewPlayable played = ((ScriptPlayable<AudioPreviewPlayable>)mixer.GetInput(0)).GetBehaviour();
+        Assert.NotSame(((AudioPreview)track.clips[0]).template, played);
+        Assert.Same(main.clip1, played.clip);
     }
 
     [Fact]
