@@ -10,6 +10,7 @@ public class AnimationController : MonoBehaviour
     public string AnimName;
 
     private Animator anim;
+    private string playing;
     // Start is called before the first frame update
     void Start()
     {
@@ -19,7 +20,17 @@ public class AnimationController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame, so the 0.1 s cross-fade to AnimName is requested again each frame.
-        anim.CrossFadeInFixedTime(AnimName, 0.1f);
+        // Cross-fades only when AnimName changes, so the state plays on instead of restarting each frame.
+        if (AnimName != playing)
+        {
+            anim.CrossFadeInFixedTime(AnimName, 0.1f);
+            playing = AnimName;
+        }
+    }
+
+    // The Animator resets when its object is hidden, so cross-fade again once it is shown.
+    void OnEnable()
+    {
+        playing = null;
     }
 }

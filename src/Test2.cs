@@ -245,8 +245,8 @@ public class Test2 : MonoBehaviour
       
 
         // Truncates saldo to whole VP before converting to rupiah at 14700 per VP; 12.9 VP shows
-        // as 176400. A very large saldo overflows the int product.
-        saldotext.text = "Saldo = "+saldo.ToString("0.###")+" VP atau Rp."+((int)saldo * 14700).ToString();
+        // as 176400.
+        saldotext.text = "Saldo = "+saldo.ToString("0.###")+" VP atau Rp."+((long)saldo * 14700).ToString();
         counter1 =0;
         textcount1.text = counter1.ToString();
         numb1=0;

@@ -117,7 +117,7 @@ namespace UnityEngine
             }
         }
 
-        static void Call(MonoBehaviour b, string method)
+        internal static void Call(MonoBehaviour b, string method)
         {
             MethodInfo m = b.GetType().GetMethod(method, Own, null, Type.EmptyTypes, null);
             if (m != null)
@@ -214,6 +214,10 @@ namespace UnityEngine
                 return;
             active = value;
             Engine.Print(name + (value ? " shown" : " hidden"));
+            // Behaviours that come back into the scene get OnEnable, as in Unity.
+            if (activeInHierarchy)
+                foreach (MonoBehaviour b in Engine.Objects.Where(o => o.IsUnder(this) && o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.started).ToList())
+                    Engine.Call(b, "OnEnable");
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
@@ -263,15 +267,9 @@ namespace UnityEngine
 
     public class Animator : Component
     {
-        string state;
-
-        public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration)
-        {
-            if (stateName == state)
-                return;
-            state = stateName;
+        /// <summary>Each call starts the transition anew, from the state's start, as Unity does.</summary>
+        public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration) =>
             Engine.Print($"{name} cross-fades to {stateName}");
-        }
     }
 
     public class AudioClip : Object

@@ -33,9 +33,10 @@ public class JobTests
     [Fact]
     public void MenuShowsVersionAndKeepsTheCharacterAnimating()
     {
-        string printed = Run("MainMenu", "wait 2");
+        string printed = Run("MainMenu", "wait 2", "press About", "press About", "wait 1");
         Assert.Contains("[0.00s] appversion says \"v1.0\"", printed);
-        Assert.Equal(1, Count(printed, "character cross-fades to Idle"));
+        Assert.Equal(2, Count(printed, "character cross-fades to Idle"));
+        Assert.Contains("character shown\n[2.02s] character cross-fades to Idle", printed);
     }
 
     [Fact]
