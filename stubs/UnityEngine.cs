@@ -216,7 +216,7 @@ namespace UnityEngine
             Engine.Print(name + (value ? " shown" : " hidden"));
             // Behaviours that come back into the scene get OnEnable, as in Unity.
             if (activeInHierarchy)
-                foreach (MonoBehaviour b in Engine.Objects.Where(o => o.IsUnder(this) && o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.started).ToList())
+                foreach (MonoBehaviour b in Engine.Behaviours().Where(b => b.started && b.gameObject.IsUnder(this)))
                     Engine.Call(b, "OnEnable");
         }
 
