@@ -27,7 +27,7 @@ public class Test : MonoBehaviour
             yield return new WaitForSeconds(3f);
             for (int i=0; i < 10; i++){
         
-            GameObject doiciri = Instantiate(doi,lokasidoi.transform) as GameObject;
+            GameObject doiciri = Instantiate(doi,lokasidoi.transform);
             // Each copy is destroyed 10 seconds after creation, so at most 10 copies exist at once
             // and the last goes at about 14.8 seconds.
             Destroy(doiciri, 10);

@@ -263,6 +263,6 @@ public class Test2 : MonoBehaviour
         // Each press advances the elapsed time by a fixed 40 days; months use integer division by
         // 30, so 80 days shows as 2 months.
         counterbulan = counterbulan + 40;
-        bulantext.text = ((int)counterbulan/30).ToString()+" bulan atau "+counterbulan.ToString() + " hari";
+        bulantext.text = (counterbulan/30).ToString()+" bulan atau "+counterbulan.ToString() + " hari";
     }
 }
