@@ -88,7 +88,7 @@ public class Test2 : MonoBehaviour
         textcount1.text = counter1.ToString();
         // The float literal widens to a double, so each step adds slightly more than 0.3; output
         // uses "0.###" to hide the drift.
-        numb1 = numb1 + 0.3000000119209289f;
+        numb1 = numb1 + 0.3f;
         bintang1.text = numb1.ToString("0.###");
         total = numb1 + numb2;
         totaltext.text = total.ToString("0.###")+" VP/hari";
@@ -109,7 +109,7 @@ public class Test2 : MonoBehaviour
         saldotext.text = "Saldo = "+saldo.ToString("0.###")+" VP";
         counter1 -= 1;
         textcount1.text = counter1.ToString();
-        numb1 = numb1 - 0.3000000119209289f;
+        numb1 = numb1 - 0.3f;
         bintang1.text = numb1.ToString("0.###");
         total = numb1 + numb2;
         totaltext.text = total.ToString("0.###")+" VP/hari";
@@ -123,16 +123,16 @@ public class Test2 : MonoBehaviour
         
         // The balance check comes first, so the cap clamps numb2 only when 100 VP is available;
         // the clamp changes numb2 without updating its label or the total.
-        if (numb2 > 27.89099979400635f)
+        if (numb2 > 27.891f)
         {
-        numb2 =30.989999771118164f;
+        numb2 =30.99f;
         return;
         }
         saldo -= 100;
         saldotext.text = "Saldo = "+saldo.ToString("0.###")+" VP";
         counter2 += 1;
         textcount2.text = counter2.ToString();
-        numb2 = numb2 + 3.0989999771118164f;
+        numb2 = numb2 + 3.099f;
         bintang2.text = numb2.ToString("0.###");
         total = numb1 + numb2;
         totaltext.text = total.ToString("0.###")+" VP/hari";
@@ -141,7 +141,7 @@ public class Test2 : MonoBehaviour
     {
         // Less than one step left resets numb2 to zero with no refund, which also absorbs leftover
         // float error.
-        if (numb2 < 3.0989999771118164f)
+        if (numb2 < 3.099f)
         {
             numb2 = 0;
         return;
@@ -150,7 +150,7 @@ public class Test2 : MonoBehaviour
         saldotext.text = "Saldo = "+saldo.ToString("0.###")+" VP";
         counter2 -= 1;
         textcount2.text = counter2.ToString();
-        numb2 = numb2 - 3.0989999771118164f;
+        numb2 = numb2 - 3.099f;
         bintang2.text = numb2.ToString("0.###");
         total = numb1 + numb2;
         totaltext.text = total.ToString("0.###")+" VP/hari";
@@ -159,7 +159,7 @@ public class Test2 : MonoBehaviour
     {
         // With steps of 15.75 and a cap of 2.3, only one add is ever accepted; the same pattern
         // holds for tiers 4 to 6.
-        if (numb3 > 2.299999952316284f){
+        if (numb3 > 2.3f){
             return ;
         }
         numb3 = numb3 + 15.75f;
@@ -177,10 +177,10 @@ public class Test2 : MonoBehaviour
 
     public void bintang4tambah()
     {
-        if (numb4 > 2.299999952316284f){
+        if (numb4 > 2.3f){
             return ;
         }
-        numb4 = numb4 + 32.00099945068359f;
+        numb4 = numb4 + 32.001f;
         bintang4.text = numb4.ToString();
     }
     public void bintang4kurang()
@@ -189,16 +189,16 @@ public class Test2 : MonoBehaviour
         {
             return;
         }
-        numb4 = numb4 - 32.00099945068359f;
+        numb4 = numb4 - 32.001f;
         bintang4.text = numb4.ToString();
     }
 
     public void bintang5tambah()
     {
-        if (numb5 > 2.299999952316284f){
+        if (numb5 > 2.3f){
             return ;
         }
-        numb5 = numb5 + 162.5010070800781f;
+        numb5 = numb5 + 162.501f;
         bintang5.text = numb5.ToString();
     }
     public void bintang5kurang()
@@ -207,13 +207,13 @@ public class Test2 : MonoBehaviour
         {
             return;
         }
-        numb5 = numb5 - 162.5010070800781f;
+        numb5 = numb5 - 162.501f;
         bintang5.text = numb5.ToString();
     }
 
      public void bintang6tambah()
     {
-        if (numb6 > 2.299999952316284f){
+        if (numb6 > 2.3f){
             return ;
         }
         numb6 = numb6 + 337.5f;
